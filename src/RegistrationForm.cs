@@ -29,7 +29,7 @@ namespace ObrelioEmuLauncher
             ForeColor = Theme.Text;
             Font = new Font(Strings.Chinese ? "Microsoft YaHei" : "Segoe UI", 9f);
 
-            Caption(Strings.GetText("reg.note"), 16, Theme.Dim);
+            Caption(Strings.GetText("reg.note"), 16, 36);
             Field(Strings.GetText("reg.email"), email, 56);
             Field(Strings.GetText("reg.nickname") + " (" + Strings.GetText("reg.nickHint") + ")", nickname, 112);
             Field(Strings.GetText("reg.password") + " (" + Strings.GetText("reg.passHint") + ")", password, 168);
@@ -44,14 +44,14 @@ namespace ObrelioEmuLauncher
             CancelButton = close;
         }
 
-        void Caption(string text, int y, Color color)
+        void Caption(string text, int y, int height)
         {
-            Controls.Add(new Label { Text = text, ForeColor = color, Bounds = new Rectangle(20, y, 380, 36) });
+            Controls.Add(new Label { Text = text, ForeColor = Theme.Dim, Bounds = new Rectangle(20, y, 380, height) });
         }
 
         void Field(string caption, TextBox box, int y)
         {
-            Caption(caption, y, Theme.Dim);
+            Caption(caption, y, 20);
             box.SetBounds(20, y + 22, 380, 24);
             box.BackColor = Theme.Window;
             box.ForeColor = Theme.Text;
