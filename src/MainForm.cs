@@ -199,7 +199,7 @@ namespace ObrelioEmuLauncher
 
         string AskInstallFolder()
         {
-            string size = Core.Gigabytes(config.DownloadTotal);
+            string size = Core.Gigabytes(core.Settings.DownloadTotal);
             if (Ask(Strings.GetText("msg.installQuestion", size), MessageBoxButtons.YesNo) != DialogResult.Yes) return null;
             return ChooseFolder(Strings.GetText("msg.installDialog", size));
         }
@@ -218,7 +218,6 @@ namespace ObrelioEmuLauncher
             text.Text = Strings.GetText("hero.text");
             radiation.Text = Strings.Upper(Strings.GetText("hero.radiation"));
             reportCaption.Text = Strings.Upper(Strings.GetText("hero.report"));
-            build.Text = Strings.GetText("ui.build") + ": " + config.Build;
             language.Text = Strings.GetText("ui.language") + ": " + Strings.Name;
             settingsButton.Text = Strings.GetText("ui.settings");
             register.Text = Strings.GetText("reg.button");
@@ -259,7 +258,9 @@ namespace ObrelioEmuLauncher
         // The texts that follow the work, the link and the settings.
         void ShowState()
         {
+            // The build and the server follow the settings of a verified feed.
             server.Text = Strings.GetText("ui.server") + ": " + core.Server;
+            build.Text = Strings.GetText("ui.build") + ": " + core.Settings.Build;
             renderer.Text = Strings.GetText("ui.renderer") + ": " + (core.Vulkan ? "DXVK " + Dxvk.Version : "DirectX 11");
             link.Text = ping == -2 ? Strings.GetText("ui.linkChecking") : ping < 0 ? Strings.GetText("ui.linkDown")
                 : Strings.GetText("ui.linkActive") + " · " + Strings.GetText("ui.ping") + " " + ping + " " + Strings.GetText("ui.ms");
@@ -424,7 +425,7 @@ namespace ObrelioEmuLauncher
             }
             else if (core.CanDownload)
             {
-                if (Ask(Strings.GetText("msg.folderNoGame", folder, Core.Gigabytes(config.DownloadTotal)),
+                if (Ask(Strings.GetText("msg.folderNoGame", folder, Core.Gigabytes(core.Settings.DownloadTotal)),
                         MessageBoxButtons.YesNo) == DialogResult.Yes)
                     Work(() => { core.SetInstallFolder(folder, true); Play(); });
             }
@@ -448,7 +449,7 @@ namespace ObrelioEmuLauncher
 
         void ShowRegistration()
         {
-            using (var dialog = new RegistrationForm(config, core, say))
+            using (var dialog = new RegistrationForm(core.Settings, core, say))
                 dialog.ShowDialog(this);
         }
 
