@@ -166,7 +166,7 @@ namespace ObrelioEmuLauncher
             parent.Controls.Add(label);
         }
 
-        static void Style(Control parent, Button button, int x, int y, int width, int height, EventHandler click)
+        internal static void Style(Control parent, Button button, int x, int y, int width, int height, EventHandler click)
         {
             button.SetBounds(x, y, width, height);
             button.FlatStyle = FlatStyle.Flat;

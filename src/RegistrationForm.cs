@@ -38,8 +38,10 @@ namespace ObrelioEmuLauncher
             message.SetBounds(20, 280, 380, 56);
             message.ForeColor = Theme.Amber;
             Controls.Add(message);
-            Button(submit, Strings.GetText("reg.submit"), 20, Submit);
-            Button(close, Strings.GetText("ui.close"), 214, (s, e) => Close());
+            MainForm.Style(this, submit, 20, 348, 186, 32, Submit);
+            MainForm.Style(this, close, 214, 348, 186, 32, (s, e) => Close());
+            submit.Text = Strings.GetText("reg.submit");
+            close.Text = Strings.GetText("ui.close");
             AcceptButton = submit;
             CancelButton = close;
         }
@@ -56,18 +58,6 @@ namespace ObrelioEmuLauncher
             box.BackColor = Theme.Window;
             box.ForeColor = Theme.Text;
             Controls.Add(box);
-        }
-
-        void Button(Button button, string text, int x, EventHandler click)
-        {
-            button.Text = text;
-            button.SetBounds(x, 348, 186, 32);
-            button.FlatStyle = FlatStyle.Flat;
-            button.BackColor = Theme.Button;
-            button.FlatAppearance.BorderColor = Theme.Edge;
-            button.FlatAppearance.MouseOverBackColor = Theme.ButtonHover;
-            button.Click += click;
-            Controls.Add(button);
         }
 
         void Enable(bool on)
