@@ -449,7 +449,7 @@ namespace ObrelioEmuLauncher
 
         void ShowRegistration()
         {
-            using (var dialog = new RegistrationForm(core.Settings, core, say))
+            using (var dialog = new RegistrationForm(core, say, Font))
                 dialog.ShowDialog(this);
         }
 

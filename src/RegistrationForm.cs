@@ -8,26 +8,24 @@ namespace ObrelioEmuLauncher
     // Creates a game account: the rules are checked here, then the server is asked off the UI thread.
     internal sealed class RegistrationForm : Form
     {
-        readonly Config config;
         readonly Core core;
         readonly Action<string> say;
         readonly TextBox email = new TextBox(), nickname = new TextBox(), password = new TextBox(), repeat = new TextBox();
         readonly Button submit = new Button(), close = new Button();
         readonly Label message = new Label();
 
-        public RegistrationForm(Config config, Core core, Action<string> say)
+        public RegistrationForm(Core core, Action<string> say, Font font)
         {
-            this.config = config;
             this.core = core;
             this.say = say;
-            Text = config.Title + " · " + Strings.GetText("reg.button");
+            Text = core.Settings.Title + " · " + Strings.GetText("reg.button");
             ClientSize = new Size(420, 400);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             BackColor = Theme.Panel;
             ForeColor = Theme.Text;
-            Font = new Font(Strings.Chinese ? "Microsoft YaHei" : "Segoe UI", 9f);
+            Font = font;
 
             Caption(Strings.GetText("reg.note"), 16, 36);
             Field(Strings.GetText("reg.email"), email, 56);
@@ -79,7 +77,7 @@ namespace ObrelioEmuLauncher
             Task.Factory.StartNew(() =>
             {
                 string detail;
-                string result = Registration.Submit(config, server, mail, nick, secret, out detail);
+                string result = Registration.Submit(core.Settings, server, mail, nick, secret, out detail);
                 if (!IsDisposed) BeginInvoke(new Action(() => Done(result, detail, mail)));
             });
         }
