@@ -138,7 +138,8 @@ namespace ObrelioEmuLauncher
             using (var b = new SolidBrush(color))
             {
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                path.AddString(text, font.FontFamily, (int)font.Style, font.Size,
+                // AddString takes the em size in pixels, while the font gives it in points.
+                path.AddString(text, font.FontFamily, (int)font.Style, g.DpiY * font.SizeInPoints / 72,
                     new Point(1, 0), StringFormat.GenericTypographic);
                 g.FillPath(b, path);
             }

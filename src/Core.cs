@@ -325,8 +325,8 @@ namespace ObrelioEmuLauncher
                         // plays its own way.
                         string mode = inline;
                         // Unlike the other value options, a following argument that starts with
-                        // '-' is not taken here, so "-Vulkan -Quiet" means on.
-                        if (mode == null && i + 1 < args.Length && !args[i + 1].StartsWith("-")) mode = args[++i];
+                        // '-' or '/' is not taken here, so "-Vulkan -Quiet" means on.
+                        if (mode == null && i + 1 < args.Length && !args[i + 1].StartsWith("-") && !args[i + 1].StartsWith("/")) mode = args[++i];
                         if (mode == null || mode.Equals("on", StringComparison.OrdinalIgnoreCase)) options.Vulkan = true;
                         else if (mode.Equals("off", StringComparison.OrdinalIgnoreCase)) options.Vulkan = false;
                         else throw new LauncherError(Strings.GetText("err.vulkanArg"));

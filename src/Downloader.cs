@@ -193,7 +193,7 @@ namespace ObrelioEmuLauncher
                     // 404 and 403 are not retried, since asking again would get the same answer.
                     if (status == 404 || status == 403)
                         throw new LauncherError(Strings.GetText("err.http", file.Path, status));
-                    if (attempt == Attempts)
+                    if (attempt >= Attempts)
                         throw new LauncherError(Strings.GetText("err.downloadNet", file.Path, error.Message));
                     Log.Write("download: " + file.Path + " attempt " + attempt + ": " + error.Message);
                 }
@@ -203,7 +203,7 @@ namespace ObrelioEmuLauncher
                     // fail more slowly.
                     if (error is FileNotFoundException || error is DirectoryNotFoundException || IsDiskFull(error))
                         throw;
-                    if (attempt == Attempts)
+                    if (attempt >= Attempts)
                         throw new LauncherError(Strings.GetText("err.downloadIo", file.Path, error.Message));
                     Log.Write("download: " + file.Path + " attempt " + attempt + ": " + error.Message);
                 }

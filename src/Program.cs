@@ -86,11 +86,15 @@ namespace ObrelioEmuLauncher
             TextWriter output = null;
             try { output = new StreamWriter(Console.OpenStandardOutput(), new UTF8Encoding(false)) { AutoFlush = true }; }
             catch { }
+            // The progress timer says its lines from another thread.
             Action<string> say = line =>
             {
                 Log.Write(line);
-                lines.AppendLine(line);
-                if (output != null) try { output.WriteLine(line); } catch { }
+                lock (lines)
+                {
+                    lines.AppendLine(line);
+                    if (output != null) try { output.WriteLine(line); } catch { }
+                }
             };
 
             var core = new Core(config, options, say);
@@ -117,8 +121,8 @@ namespace ObrelioEmuLauncher
                 // A disabled or unreachable feed never reports a newer launcher.
                 if (!options.NoUpdate && !options.Updated && !options.Restore && Updater.IsNewer(feed)
                     && updater.Install(feed))
-                    return RunUpdated(options, say);
-                if (options.Restore) core.Restore();
+                    exit = RunUpdated(options, say);
+                else if (options.Restore) core.Restore();
                 else
                 {
                     core.Prepare();

@@ -593,7 +593,7 @@ namespace ObrelioEmuLauncher
               "Oyunu Steam klasörüne ({0}) kurmayın: başka bir klasör seçin.",
               "请勿将游戏安装到 Steam 文件夹（{0}），请另选文件夹。");
             // Example folder D:\Games. The \\ escape gives one backslash.
-            S("err.noWrite", "No permission to write to {0}. Choose another folder "
+            S("err.noWriteInstall", "No permission to write to {0}. Choose another folder "
               + "(not Program Files), for example D:\\Games.",
               "Нет разрешения на запись в {0}. Выберите другую папку (не Program Files), "
               + "например D:\\Games.",

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -223,7 +224,8 @@ namespace ObrelioEmuLauncher
             return string.Join(" ", args.Select(arg =>
                 arg.Length > 0 && arg.IndexOfAny(new[] { ' ', '\t', '"' }) < 0
                     ? arg
-                    : "\"" + arg.Replace("\"", "\\\"").TrimEnd('\\') + "\""));
+                    // Backslashes before a quote or the closing quote are doubled, so they stay literal.
+                    : "\"" + Regex.Replace(Regex.Replace(arg, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1") + "\""));
         }
 
         public static string RestartArguments(Options options)

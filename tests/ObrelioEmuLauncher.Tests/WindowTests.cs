@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -45,6 +46,11 @@ namespace ObrelioEmuLauncher.Tests
                 Assert.Equal(Up("ui.stateReady"), window.State);
                 Assert.Equal(Up("btn.play"), window.Get(() => window.Main.Text));
                 Assert.Contains("Will be prepared: obrelio.exe", window.Report);
+                // The worn wordmark reaches across the width its font measures.
+                using (var font = new Font(window.Get(() => window.Form.Font.Name), 30f, FontStyle.Bold))
+                using (var mark = Art.Worn("OBRELIO", font, Color.White))
+                    Assert.InRange(Enumerable.Range(0, mark.Width).Last(x => Enumerable.Range(0, mark.Height).Any(y => mark.GetPixel(x, y).A > 0)),
+                        mark.Width * 9 / 10, mark.Width);
             }
             Stand.Reset();
             using (var window = new Window("-NoUpdate"))
